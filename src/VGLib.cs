@@ -291,6 +291,7 @@ public class VGLib : MonoBehaviour
 		if (www.error == null) {
 			var parse = new Parse();
 			dataInfo = parse.GetFullScreen(www.text);
+			smartMoreApps = parse.smartMoreApps;
 			if(dataInfo != null && !string.IsNullOrEmpty(dataInfo.thumbnailUrl)) {
 				try {
 					StartCoroutine(IELoadImageFullScreen(dataInfo.thumbnailUrl));

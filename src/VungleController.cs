@@ -14,9 +14,14 @@ public class VungleController : MonoBehaviour
 	{
 		Vungle.init(androidAppID, iosAppID, string.Empty);
 		// listen for ads viewed event
+		Vungle.onAdStartedEvent -= adStarted;
+		Vungle.onAdFinishedEvent -= adFinished;
+		Vungle.onAdViewedEvent -= videoViewed;
+		Vungle.onCachedAdAvailableEvent -= onCachedAdAvailable;
 		Vungle.onAdStartedEvent += adStarted;
 		Vungle.onAdFinishedEvent += adFinished;
 		Vungle.onAdViewedEvent += videoViewed;
+		Vungle.onCachedAdAvailableEvent += onCachedAdAvailable;
 	}
 
 	public void StartVideo()

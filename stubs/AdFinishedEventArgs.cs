@@ -1,0 +1,4 @@
+// Stand-in for the Vungle SDK's AdFinishedEventArgs.
+public class AdFinishedEventArgs
+{
+}

@@ -1,0 +1,6 @@
+// Stand-in for UnityEngine.HideInInspector.
+namespace UnityEngine;
+
+public class HideInInspector : Attribute
+{
+}

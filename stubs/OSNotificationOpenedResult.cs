@@ -1,0 +1,4 @@
+// Stand-in for the OneSignal SDK's OSNotificationOpenedResult.
+public class OSNotificationOpenedResult
+{
+}

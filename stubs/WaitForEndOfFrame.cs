@@ -1,0 +1,6 @@
+// Stand-in for UnityEngine.WaitForEndOfFrame: the coroutine goes on in the next frame.
+namespace UnityEngine;
+
+public class WaitForEndOfFrame
+{
+}
