@@ -10,8 +10,7 @@ string line;
 while ((line = Console.ReadLine()) != null) {
 	string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 	if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], out float seconds)) {
-		for (float end = Time.time + seconds; Time.time < end;)
-			Engine.Frame();
+		Engine.Wait(seconds);
 	} else if (words.Length == 2 && words[0] == "key") {
 		if (Enum.TryParse(words[1], out KeyCode key))
 			Engine.Press(key);

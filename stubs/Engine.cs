@@ -41,6 +41,12 @@ public static class Engine
 		Time.time += 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
 	}
 
+	public static void Wait(float seconds)
+	{
+		for (float end = Time.time + seconds; Time.time < end;)
+			Frame();
+	}
+
 	public static void Reset()
 	{
 		objects.Clear();

@@ -7,7 +7,7 @@ public class CoinTests
 	public void RewardedVideoPaysTheServersRewardOncePerVideo()
 	{
 		Play.Start();
-		Play.Wait(1);
+		Engine.Wait(1);
 		VungleController video = VGLib.vgLib.VideoAds;
 		AudioSource music = MusicController.music.audioSource;
 		GameObject.Find("VGLib").SendMessage("StartVideo");
@@ -18,7 +18,7 @@ public class CoinTests
 		Assert.Equal(1, music.volume);
 		Assert.Equal((8, 8, "0"), (FreeCoinHandler.cart.coin, PlayerPrefs.GetInt("coin"), video.CoinText[0].text));
 		Assert.Contains("FB event View Vungle video", Play.output.ToString());
-		Play.Wait(2);
+		Engine.Wait(2);
 		Assert.All(video.CoinText, text => Assert.Equal("8", text.text));
 
 		Play.Click("VGLib", "StartVideo");
@@ -58,7 +58,7 @@ public class CoinTests
 	public void FreeCoinButtonShowsWhileAnOfferIsAvailable()
 	{
 		Play.Start();
-		Play.Wait(1);
+		Engine.Wait(1);
 		VGLib lib = VGLib.vgLib;
 		var button = new GameObject("GetFreeCoin");
 		button.SetActive(false);

@@ -10,10 +10,10 @@ public class HomeTests
 	public void MoreAppsGridShowsAnItemForEachApp(string orientation)
 	{
 		Play.Start();
-		Play.Wait(5);
+		Engine.Wait(5);
 		Environment.SetEnvironmentVariable("DEVICE_ORIENTATION", orientation);
 		Play.Click("MoreApp", "ShowMoreApp");
-		Play.Wait(2);
+		Engine.Wait(2);
 		MoreApp more = Play.Find<MoreApp>("MoreApp");
 		Assert.Equal(5, more.MoreAppItem.Count);
 		Assert.Equal(new[] { "ItemTop(Clone)", "ItemBottom(Clone)" }, more.MoreAppItem.Take(2).Select(o => o.name));
@@ -47,7 +47,7 @@ public class HomeTests
 	public void LevelAdPopupShowsTheAdAndOpensIt()
 	{
 		Play.Start();
-		Play.Wait(5);
+		Engine.Wait(5);
 		LevelAdsController ads = Play.Find<LevelAdsController>("LevelAds");
 		Assert.True(ads.levelAdsBtn.activeSelf);
 		Play.Click("LevelAds", "PopupLevelAds");
@@ -65,13 +65,13 @@ public class HomeTests
 	public void EscapeClosesTheLevelAdPopupATenthOfASecondLater()
 	{
 		Play.Start();
-		Play.Wait(5);
+		Engine.Wait(5);
 		LevelAdsController ads = Play.Find<LevelAdsController>("LevelAds");
 		Play.Click("LevelAds", "PopupLevelAds");
 		Engine.Press(KeyCode.Escape);
-		Play.Wait(0.05f);
+		Engine.Wait(0.05f);
 		Assert.True(ads.levelAds.activeSelf);
-		Play.Wait(0.1f);
+		Engine.Wait(0.1f);
 		Assert.Equal((false, true, false), (ads.levelAds.activeSelf, ads.levelAdsBtn.activeSelf, LevelAdsController.isPopupLevelAds));
 	}
 
@@ -79,7 +79,7 @@ public class HomeTests
 	public void SmartMoreAppsFillASlotForEachApp()
 	{
 		Play.Start();
-		Play.Wait(5);
+		Engine.Wait(5);
 		SmartMoreAppItem[] slots = Enumerable.Range(0, 4).Select(i => Play.Find<SmartMoreAppsController>("SmartMoreApps").itemList[i]).ToArray();
 		Assert.Equal(new[] { true, true, true, false }, slots.Select(s => s.gameObject.activeSelf));
 		Assert.Equal((false, true, 96f), (slots[0].loading.activeSelf, slots[0].downloadBtn.activeSelf, slots[0].imageAds.sprite.rect.width));

@@ -22,12 +22,6 @@ public static class Play
 		SceneManager.LoadScene("LoadingScene");
 	}
 
-	public static void Wait(float seconds)
-	{
-		for (float end = Time.time + seconds; Time.time < end;)
-			Engine.Frame();
-	}
-
 	public static void Click(string name, string method)
 	{
 		GameObject.Find(name).SendMessage(method);

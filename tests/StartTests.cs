@@ -7,7 +7,7 @@ public class StartTests
 	public void StartUpLoadsThePromoServersData()
 	{
 		Play.Start();
-		Play.Wait(1);
+		Engine.Wait(1);
 		VGLib lib = VGLib.vgLib;
 		Assert.Equal(5, lib.MoreApp.Count);
 		Assert.Equal(2, lib.InstallApp.Count);
@@ -25,7 +25,7 @@ public class StartTests
 	public void StartUpWithNoPromoServerThrowsNothing()
 	{
 		Play.Start(false);
-		Play.Wait(5);
+		Engine.Wait(5);
 		Assert.Empty(VGLib.vgLib.MoreApp);
 		Assert.False(Play.Find<LevelAdsController>("LevelAds").levelAdsBtn.activeSelf);
 		Assert.DoesNotContain("Exception", Play.output.ToString());
@@ -36,10 +36,10 @@ public class StartTests
 	{
 		Play.Start();
 		GameObject loading = GameObject.Find("Loading");
-		Play.Wait(3.95f);
+		Engine.Wait(3.95f);
 		Assert.Contains(loading, Engine.objects);
 		Assert.Null(GameObject.Find("LevelAds"));
-		Play.Wait(0.1f);
+		Engine.Wait(0.1f);
 		Assert.DoesNotContain(loading, Engine.objects);
 		Assert.NotNull(GameObject.Find("LevelAds"));
 		Assert.Contains(VGLib.vgLib.gameObject, Engine.objects);
