@@ -62,8 +62,8 @@ public class Item : MonoBehaviour
 			sprite.name = item.title;
 			image.sprite = sprite;
 			Destroy(transform.GetChild(1).gameObject);
-			www.Dispose();
 		}
+		www.Dispose();
 	}
 
 	private string getLimit(string input, int limit)

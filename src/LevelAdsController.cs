@@ -76,10 +76,10 @@ public class LevelAdsController : MonoBehaviour
 			texture.LoadImage(imgurl.bytes);
 			icon = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 			SetSprite(icon);
-			imgurl.Dispose();
 		} else {
 			Debug.Log(imgurl.error);
 		}
+		imgurl.Dispose();
 	}
 
 	public void SetSprite(Sprite newSprite)

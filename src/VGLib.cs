@@ -279,7 +279,7 @@ public class VGLib : MonoBehaviour
 		form.AddField("versionName", VERSION_NAME);
 		form.AddField("screenWidth", Screen.width.ToString());
 		form.AddField("screenHigh", Screen.height.ToString());
-		form.AddField("time", PlayerPrefs.GetString("timereward", null));
+		form.AddField("time", PlayerPrefs.GetString("timereward", string.Empty));
 		Debug.Log(PlayerPrefs.GetString("timereward", null));
 		WWW www = new WWW(urlFreeScreen, form);
 		yield return www;
@@ -323,6 +323,7 @@ public class VGLib : MonoBehaviour
 			
 			finishLoadedAds += 1;
 		}
+		www.Dispose();
 	}
 	
 	IEnumerator IELoadImageFullScreen(string URL)
@@ -337,10 +338,10 @@ public class VGLib : MonoBehaviour
 			// create texture
 			FullSceenImage = new Texture2D(1, 1, TextureFormat.RGB24, false);
 			FullSceenImage.LoadImage(imgurl.bytes);
-			imgurl.Dispose();
 		} else {
 			Debug.Log(imgurl.error);
 		}
+		imgurl.Dispose();
 	}
 	
 	IEnumerator IELoadImageAndAddToList(string URL, Texture2D destination)
@@ -353,12 +354,12 @@ public class VGLib : MonoBehaviour
 		if (imgurl.error == null) {
 			// create texture
 			destination.LoadImage(imgurl.bytes);
-			imgurl.Dispose();
 			finishLoadedAds += 1;
 		} else {
 			Debug.Log(imgurl.error);
 			finishLoadedAds += 1;
 		}
+		imgurl.Dispose();
 	}
 
 	IEnumerator GetMoreApp()
@@ -376,6 +377,7 @@ public class VGLib : MonoBehaviour
 			Debug.Log(www.text);
 			MoreApp = parse.GetMoreApp(www.text);
 		}
+		www.Dispose();
 	}
 
 	IEnumerator GetRateUrl()
@@ -389,6 +391,7 @@ public class VGLib : MonoBehaviour
 			var parse = new Parse();
 			RateURL = parse.GetRateUrl(www.text);
 		}
+		www.Dispose();
 	}
 
 	IEnumerator GetFreeCoin()
@@ -409,6 +412,7 @@ public class VGLib : MonoBehaviour
 			}
 			Debug.Log(db);
 		}
+		www.Dispose();
 	}
 
 	public void SendLogScreen(string name)
@@ -466,12 +470,13 @@ public class VGLib : MonoBehaviour
 
 	public IEnumerator HandleSetEnableGetFreeCoinButton(GameObject obj, int timeOut, GameObject replace = null)
 	{
-		if (CheckHasItemInstall()) {
-			obj.SetActive(true);
-		} else {
-			int count = 0;
+		int count = 0;
+		while (!CheckHasItemInstall() && count < timeOut) {
 			count++;
 			yield return new WaitForSeconds(1f);
+		}
+		if (CheckHasItemInstall()) {
+			obj.SetActive(true);
 		}
 		yield return null;
 	}

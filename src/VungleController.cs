@@ -40,7 +40,6 @@ public class VungleController : MonoBehaviour
 	public void adFinished(AdFinishedEventArgs args)
 	{
 		MusicController.music.SetVolumn(1f);
-		AddCoin(VGLib.vgLib.rewardInfo.video_reward.coin);
 		VGLib.vgLib.SendEvent("View Video Vungle OK", "View Video", "View");
 		var parameters = new Dictionary<string, object>();
 		parameters["fb_description"] = "Viewed";
@@ -57,6 +56,7 @@ public class VungleController : MonoBehaviour
 		int watched = Mathf.RoundToInt((float)timeWatched);
 		int total = Mathf.RoundToInt((float)totalDuration);
 		if (watched + 2 >= total) {
+			AddCoin(VGLib.vgLib.rewardInfo.video_reward.coin);
 		}
 	}
 

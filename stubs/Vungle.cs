@@ -1,4 +1,4 @@
-// Stand-in for the Vungle ads SDK: every ad is ready once initialised and is watched to its end in the next frame.
+// Stand-in for the Vungle ads SDK: every ad is ready once initialised and is closed in the next frame, its 30-second video watched for VIDEO_WATCHED seconds (to its end when unset).
 using UnityEngine;
 
 public static class Vungle
@@ -22,7 +22,7 @@ public static class Vungle
 		Console.WriteLine("Vungle playAd");
 		onAdStartedEvent?.Invoke();
 		Engine.later += () => {
-			onAdViewedEvent?.Invoke(30, 30);
+			onAdViewedEvent?.Invoke(double.TryParse(Environment.GetEnvironmentVariable("VIDEO_WATCHED"), out double watched) ? watched : 30, 30);
 			onAdFinishedEvent?.Invoke(new AdFinishedEventArgs());
 		};
 	}

@@ -23,6 +23,10 @@ public class CoinTests
 
 		Play.Click("VGLib", "StartVideo");
 		Assert.Equal(16, FreeCoinHandler.cart.coin);
+
+		Environment.SetEnvironmentVariable("VIDEO_WATCHED", "10");
+		Play.Click("VGLib", "StartVideo");
+		Assert.Equal(16, FreeCoinHandler.cart.coin);
 	}
 
 	[Fact]
@@ -71,6 +75,10 @@ public class CoinTests
 		button.SetActive(false);
 		lib.StartCoroutine(lib.HandleSetEnableGetFreeCoinButton(button, 5));
 		Assert.False(button.activeSelf);
+		Engine.Wait(2);
+		PlayerPrefs.SetInt("installed-" + lib.InstallApp[0].installUrl, 0);
+		Engine.Wait(1);
+		Assert.True(button.activeSelf);
 	}
 
 	[Fact]

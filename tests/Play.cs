@@ -17,6 +17,7 @@ public static class Play
 		VGLib.vgLib = null;
 		Environment.SetEnvironmentVariable("WWW_ROOT", online ? Path.GetFullPath("../../../../stubs/web", AppContext.BaseDirectory) : null);
 		Environment.SetEnvironmentVariable("DEVICE_ORIENTATION", null);
+		Environment.SetEnvironmentVariable("VIDEO_WATCHED", null);
 		Console.SetOut(output = new StringWriter());
 		Scenes.Register();
 		SceneManager.LoadScene("LoadingScene");
