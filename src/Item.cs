@@ -69,10 +69,7 @@ public class Item : MonoBehaviour
 	private string getLimit(string input, int limit)
 	{
 		if (input.Length >= limit) {
-			string tmp = string.Empty;
-			int cut = limit;
-			tmp = input.Substring(0, cut) + "...";
-			return tmp;
+			return input.Substring(0, limit) + "...";
 		} else {
 			return input;
 		}
