@@ -6,6 +6,7 @@ public class Item : MonoBehaviour
 {
 	private const int TITLE_CHAR_LIMIT = 15;
 	private const int DES_CHAR_LIMIT = 50;
+	private const int STAR_SPACING = 15;
 	private MoreVo item;
 	public Text Description;
 	public Text Title;
@@ -33,14 +34,14 @@ public class Item : MonoBehaviour
 				tmp = Instantiate(Star);
 				tmp.transform.SetParent(this.transform, false);
 				tmpRect = tmp.GetComponent<RectTransform>();
-				tmpRect.anchoredPosition = new Vector2(tmpRect.anchoredPosition.x, tmpRect.anchoredPosition.y + TITLE_CHAR_LIMIT*i);
+				tmpRect.anchoredPosition = new Vector2(tmpRect.anchoredPosition.x, tmpRect.anchoredPosition.y + STAR_SPACING*i);
 			}
 		} else {
 			for (int i = 1; i < stars; i++) {
 				tmp = Instantiate(Star);
 				tmp.transform.SetParent(this.transform, false);
 				tmpRect = tmp.GetComponent<RectTransform>();
-				tmpRect.anchoredPosition = new Vector2(tmpRect.anchoredPosition.x + TITLE_CHAR_LIMIT*i, tmpRect.anchoredPosition.y);
+				tmpRect.anchoredPosition = new Vector2(tmpRect.anchoredPosition.x + STAR_SPACING*i, tmpRect.anchoredPosition.y);
 			}
 		}
 	}
