@@ -51,7 +51,7 @@ public class MoreApp : MonoBehaviour
 		}
 	}
 
-	private void InsItemHorizontal(int index, int d, GameObject prefab, bool b, int hs)
+	private void InsItemHorizontal(int index, int d, GameObject prefab, bool setItem, int hs)
 	{
 		tmp = Instantiate(prefab);
 		mrect = tmp.GetComponent<RectTransform>();
@@ -61,14 +61,14 @@ public class MoreApp : MonoBehaviour
 			mrect.offsetMax = new Vector2(mrect.offsetMax.x, -20);
 			mrect.offsetMin = new Vector2(mrect.offsetMin.x, 10);
 		}
-		if (b) {
+		if (setItem) {
 			tmp.GetComponent<Item>().SetItem(VGLib.vgLib.MoreApp[index]);
 		}
 		MoreAppItem.Add(tmp);
 		
 	}
 
-	private void InsItemVerticle(int index, int d, GameObject prefab, bool b, int hs)
+	private void InsItemVerticle(int index, int d, GameObject prefab, bool setItem, int hs)
 	{
 		tmp = Instantiate(prefab);
 		mrect = tmp.GetComponent<RectTransform>();
@@ -78,7 +78,7 @@ public class MoreApp : MonoBehaviour
 			mrect.offsetMax = new Vector2(-20, mrect.offsetMax.y);
 			mrect.offsetMin = new Vector2(10, mrect.offsetMin.y);
 		}
-		if (b) {
+		if (setItem) {
 			tmp.GetComponent<Item>().SetItem(VGLib.vgLib.MoreApp[index]);
 		}
 		MoreAppItem.Add(tmp);
